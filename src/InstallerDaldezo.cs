@@ -42,6 +42,7 @@ namespace ClassLibrary
                     prc.StartInfo.CreateNoWindow = true; // 不显示cmd窗体文件
                     // Does not wait, so setup continues while the driver installer runs.
                     prc.Start();
+                    prc.Dispose(); // releases the handle only; the driver installer keeps running
                 }
             }
             catch
